@@ -93,6 +93,7 @@ public class MissionSelectPage1 : MonoBehaviour
                         // This stores the mission number itself (20, not 5), so the mission is
                         // kept apart from the map it borrows.
                         PlayerPrefs.SetInt("currentlevel", a);
+                        Status.currentlevel = a;
 
                         int name= a;
                         // Missions 1 to 12 each have their own scene. Later missions reuse one of

@@ -186,6 +186,8 @@ public class UpgradePage : MonoBehaviour
 		
 		ScrollPrewBtn = GameObject.Find("ScrollPrewBtn").guiTexture;
 		_ScrollPrewBtnPos = ScrollPrewBtn.transform.position;
+		// The first gun has nothing to its left, as MovingControls keeps it.
+		ScrollPrewBtn.gameObject.SetActive(false);
 		
 		guiControl.buttoncalculations(ScrollPrewBtn.gameObject.guiTexture.pixelInset.width, ScrollPrewBtn.gameObject.guiTexture.pixelInset.height, 1280, 480);
 		ScrollPrewBtn.pixelInset = new Rect(0,0,Screen.width/guiControl.ydashval, Screen.width/guiControl.zval);
