@@ -91,10 +91,7 @@ public static class Program {
 			return new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0);
 		}
 		if (!o.GetComponent<BoxCollider>()) throw new ArgumentException(o.name + " has nothing to tap");
-		Camera camera = Camera.main;
-		Vector3 p = o.transform.position - camera.transform.position;
-		float h = camera.orthographicSize, w = h * Screen.width / Screen.height;
-		return new Vector3((p.x / w + 1) * Screen.width / 2, (p.y / h + 1) * Screen.height / 2, 0);
+		return Camera.main.WorldToScreenPoint(o.transform.position);
 	}
 
 	static float Number (string text) {

@@ -97,9 +97,13 @@ namespace UnityEngine {
 		}
 		public Ray ScreenPointToRay(Vector3 point) {
 			Vector3 c = transform.position;
-			float h = orthographicSize, w = h * Screen.width / Screen.height;
-			return new Ray(new Vector3(c.x + (2 * point.x / Screen.width - 1) * w, c.y + (2 * point.y / Screen.height - 1) * h, c.z), Vector3.forward);
+			return new Ray(new Vector3(c.x + (2 * point.x / Screen.width - 1) * HalfWidth, c.y + (2 * point.y / Screen.height - 1) * orthographicSize, c.z), Vector3.forward);
 		}
+		public Vector3 WorldToScreenPoint(Vector3 point) {
+			Vector3 p = point - transform.position;
+			return new Vector3((p.x / HalfWidth + 1) * Screen.width / 2, (p.y / orthographicSize + 1) * Screen.height / 2, p.z);
+		}
+		float HalfWidth { get { return orthographicSize * Screen.width / Screen.height; } }
 	}
 
 	public class Texture : Object { }
