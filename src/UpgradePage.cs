@@ -290,28 +290,22 @@ public class UpgradePage : MonoBehaviour
 	/// </summary>
 	void  MovingControls (Vector2 position  )
 	{
-					Rect backBtnSize = backBtn.GetScreenRect();
-		
-					if (backBtnSize.Contains (position)) {
+					if (backBtn.GetScreenRect().Contains (position)) {
 		
 					Application.LoadLevel("MenuPage");
 		
 					 }
 		
-					 Rect ScrollPrewBtnTSize = ScrollPrewBtn.GetScreenRect();
-		
 					// Scrolling back raises clickCount toward 0 and lowers gunPosIndex, so the two
 					// stay mirror images: gunPosIndex == -clickCount.
-					if (ScrollPrewBtnTSize.Contains (position) && ScrollPrewBtn.gameObject.activeInHierarchy == true) {
+					if (ScrollPrewBtn.GetScreenRect().Contains (position) && ScrollPrewBtn.gameObject.activeInHierarchy == true) {
 						
 						
 						++clickCount;
 						
 						ScrollNextBtn.gameObject.SetActive(true);
 						
-						Vector3 pos = Guns.transform.position;
-						
-						if(pos.x!=0)
+						if(Guns.transform.position.x!=0)
 						{
 							if(clickCount==0)
 							{
