@@ -110,55 +110,55 @@ public class UpgradePage : MonoBehaviour
 		// Each sizing call sets guiControl.ydashval and zval, and the next line reads them. The
 		// call must stay directly before the pixelInset it feeds, or the texture takes the
 		// previous element's size.
-		guiControl.buttoncalculations(lock2.gameObject.guiTexture.pixelInset.width, lock2.gameObject.guiTexture.pixelInset.height,1280,480);
+		guiControl.buttoncalculations(lock2.pixelInset.width, lock2.pixelInset.height,1280,480);
 		
 		lock2.pixelInset = new Rect(0,0,Screen.width/guiControl.ydashval, Screen.width/guiControl.zval);
 		
 		gunTitle = GameObject.Find("GunTitle").guiTexture;
 		
-		guiControl.buttoncalculations(gunTitle.gameObject.guiTexture.pixelInset.width, gunTitle.gameObject.guiTexture.pixelInset.height,1280,480);	
+		guiControl.buttoncalculations(gunTitle.pixelInset.width, gunTitle.pixelInset.height,1280,480);	
 		
 		gunTitle.pixelInset = new Rect(0,0,Screen.width/guiControl.ydashval, Screen.width/guiControl.zval);
 		
 		gunMessage = GameObject.Find("UnlockMessage").guiTexture;
 		
-			guiControl.buttoncalculations(gunMessage.gameObject.guiTexture.pixelInset.width, gunMessage.gameObject.guiTexture.pixelInset.height,1280,480);	
+			guiControl.buttoncalculations(gunMessage.pixelInset.width, gunMessage.pixelInset.height,1280,480);	
 		gunMessage.pixelInset = new Rect(0,0,Screen.width/guiControl.ydashval, Screen.width/guiControl.zval);
 		
 		gun1Info = GameObject.Find("gun1Info").guiTexture;
 		gunInfoArray[0] = gun1Info.gameObject;
-		guiControl.buttoncalculations(gun1Info.gameObject.guiTexture.pixelInset.width, gun1Info.gameObject.guiTexture.pixelInset.height, 1280, 480);
+		guiControl.buttoncalculations(gun1Info.pixelInset.width, gun1Info.pixelInset.height, 1280, 480);
 		gun1Info.pixelInset = new Rect(0,0,Screen.width/guiControl.ydashval, Screen.width/guiControl.zval);
 		
 		
 		gun2Info = GameObject.Find("gun2Info").guiTexture;
 		gunInfoArray[1] = gun2Info.gameObject;
-		guiControl.buttoncalculations(gun2Info.gameObject.guiTexture.pixelInset.width, gun2Info.gameObject.guiTexture.pixelInset.height,1280, 480);
+		guiControl.buttoncalculations(gun2Info.pixelInset.width, gun2Info.pixelInset.height,1280, 480);
 		gun2Info.pixelInset = new Rect(0,0,Screen.width/guiControl.ydashval, Screen.width/guiControl.zval);
 		
 		gun3Info = GameObject.Find("gun3Info").guiTexture;
 		gunInfoArray[2] = gun3Info.gameObject;
-		guiControl.buttoncalculations(gun3Info.gameObject.guiTexture.pixelInset.width, gun3Info.gameObject.guiTexture.pixelInset.height, 1280, 480);
+		guiControl.buttoncalculations(gun3Info.pixelInset.width, gun3Info.pixelInset.height, 1280, 480);
 		gun3Info.pixelInset = new Rect(0,0,Screen.width/guiControl.ydashval, Screen.width/guiControl.zval);
 		
 		
 		gun4Info = GameObject.Find("gun4Info").guiTexture;
 		gunInfoArray[3] = gun4Info.gameObject;
-		guiControl.buttoncalculations(gun4Info.gameObject.guiTexture.pixelInset.width, gun4Info.gameObject.guiTexture.pixelInset.height, 1280,480);
+		guiControl.buttoncalculations(gun4Info.pixelInset.width, gun4Info.pixelInset.height, 1280,480);
 		gun4Info.pixelInset = new Rect(0,0,Screen.width/guiControl.ydashval, Screen.width/guiControl.zval);
 		
 		
 		
 		gun5Info = GameObject.Find("gun5Info").guiTexture;
 		gunInfoArray[4] = gun5Info.gameObject;
-		guiControl.buttoncalculations(gun5Info.gameObject.guiTexture.pixelInset.width, gun5Info.gameObject.guiTexture.pixelInset.height, 1280,480);
+		guiControl.buttoncalculations(gun5Info.pixelInset.width, gun5Info.pixelInset.height, 1280,480);
 		gun5Info.pixelInset = new Rect(0,0,Screen.width/guiControl.ydashval, Screen.width/guiControl.zval);
 		
 		
 		
 		title = GameObject.Find("Title").guiTexture;
 		_titlePos = title.transform.position;
-		guiControl.buttoncalculations(title.gameObject.guiTexture.pixelInset.width, title.gameObject.guiTexture.pixelInset.height, 1280,480);	
+		guiControl.buttoncalculations(title.pixelInset.width, title.pixelInset.height, 1280,480);	
 		title.pixelInset = new Rect(0,0,Screen.width/guiControl.ydashval, Screen.width/guiControl.zval);
 		
 		
@@ -168,20 +168,20 @@ public class UpgradePage : MonoBehaviour
 		// The back button starts one screen width to the left, and the tween below slides it back
 		// to the saved position with a 1.2 s delay.
 		backBtn.transform.position = new Vector3(_backPos.x-1,_backPos.y,_backPos.z);
-		guiControl.buttoncalculations(backBtn.gameObject.guiTexture.pixelInset.width, backBtn.gameObject.guiTexture.pixelInset.height, 1280, 480);
+		guiControl.buttoncalculations(backBtn.pixelInset.width, backBtn.pixelInset.height, 1280, 480);
 		backBtn.pixelInset = new Rect(0,0,Screen.width/guiControl.ydashval, Screen.width/guiControl.zval);
 
 		nextBtn = GameObject.Find("NextBtn").guiTexture;
 		_nextBtnPos = nextBtn.transform.position;
 		// The next button starts one screen height lower and slides up to its saved position.
 		nextBtn.transform.position=  new Vector3(_nextBtnPos.x, _nextBtnPos.y-1, _nextBtnPos.z);
-		guiControl.buttoncalculations(nextBtn.gameObject.guiTexture.pixelInset.width, nextBtn.gameObject.guiTexture.pixelInset.height, 1280, 480);
+		guiControl.buttoncalculations(nextBtn.pixelInset.width, nextBtn.pixelInset.height, 1280, 480);
 		nextBtn.pixelInset = new Rect(0,0,Screen.width/guiControl.ydashval, Screen.width/guiControl.zval);
 	
 		ScrollNextBtn = GameObject.Find("ScrollNextBtn").guiTexture;
 		_ScrollNextBtnPos = ScrollNextBtn.transform.position;
 		
-		guiControl.buttoncalculations(ScrollNextBtn.gameObject.guiTexture.pixelInset.width, ScrollNextBtn.gameObject.guiTexture.pixelInset.height, 1280, 480);
+		guiControl.buttoncalculations(ScrollNextBtn.pixelInset.width, ScrollNextBtn.pixelInset.height, 1280, 480);
 		ScrollNextBtn.pixelInset = new Rect(0,0,Screen.width/guiControl.ydashval, Screen.width/guiControl.zval);
 		
 		ScrollPrewBtn = GameObject.Find("ScrollPrewBtn").guiTexture;
@@ -189,7 +189,7 @@ public class UpgradePage : MonoBehaviour
 		// The first gun has nothing to its left, as MovingControls keeps it.
 		ScrollPrewBtn.gameObject.SetActive(false);
 		
-		guiControl.buttoncalculations(ScrollPrewBtn.gameObject.guiTexture.pixelInset.width, ScrollPrewBtn.gameObject.guiTexture.pixelInset.height, 1280, 480);
+		guiControl.buttoncalculations(ScrollPrewBtn.pixelInset.width, ScrollPrewBtn.pixelInset.height, 1280, 480);
 		ScrollPrewBtn.pixelInset = new Rect(0,0,Screen.width/guiControl.ydashval, Screen.width/guiControl.zval);
 		
 		
@@ -232,35 +232,35 @@ public class UpgradePage : MonoBehaviour
 		if ((clickCount*-1)==0 && PlayerPrefs.GetInt(GameEnums.unlockdGuns)>=1)
 		{
 			lock2.gameObject.SetActive(false);
-			gunMessage.guiTexture.enabled=false;
+			gunMessage.enabled=false;
 			PlayerPrefs.SetInt (GameEnums.currentGunActive,0);
 		}else if((clickCount*-1)==1 && PlayerPrefs.GetInt(GameEnums.unlockdGuns)>=2)
 		{
 			lock2.gameObject.SetActive(false);
-			gunMessage.guiTexture.enabled=false;
+			gunMessage.enabled=false;
 			PlayerPrefs.SetInt (GameEnums.currentGunActive,1);
 		}else if((clickCount*-1)==2 && PlayerPrefs.GetInt(GameEnums.unlockdGuns)>=3)
 		{
 			lock2.gameObject.SetActive(false);
-			gunMessage.guiTexture.enabled=false;
+			gunMessage.enabled=false;
 			PlayerPrefs.SetInt (GameEnums.currentGunActive,2);
 		}else if((clickCount*-1)==3 && PlayerPrefs.GetInt(GameEnums.unlockdGuns)>=4)
 		{
 			lock2.gameObject.SetActive(false);
-			gunMessage.guiTexture.enabled=false;
+			gunMessage.enabled=false;
 			PlayerPrefs.SetInt (GameEnums.currentGunActive,3);
 		}else if((clickCount*-1)==4 && PlayerPrefs.GetInt(GameEnums.unlockdGuns)>=5)
 		{
 			lock2.gameObject.SetActive(false);
-			gunMessage.guiTexture.enabled=false;
+			gunMessage.enabled=false;
 			PlayerPrefs.SetInt (GameEnums.currentGunActive,4);
 		}else
 		{
 			lock2.gameObject.SetActive(true);
 			// The unlock messages start at the second gun: gun index 1 uses message 0, so this
 			// array holds one entry fewer than the titles.
-			gunMessage.guiTexture.texture=gunUnlockMessage[(clickCount*-1)-1];
-			gunMessage.guiTexture.enabled=true;
+			gunMessage.texture=gunUnlockMessage[(clickCount*-1)-1];
+			gunMessage.enabled=true;
 		}
 		
 		
@@ -270,14 +270,14 @@ public class UpgradePage : MonoBehaviour
 		// selection when alpha is exactly 1, so both places must keep using 0.2 and 1.
 		if(lock2.gameObject.activeInHierarchy)
 		{
-			Color buttonColor = nextBtn.guiTexture.color;
+			Color buttonColor = nextBtn.color;
 			buttonColor.a = 0.2f;
-			nextBtn.guiTexture.color = buttonColor;
+			nextBtn.color = buttonColor;
 		}else
 		{
-			Color buttonColor = nextBtn.guiTexture.color;
+			Color buttonColor = nextBtn.color;
 			buttonColor.a = 1;
-			nextBtn.guiTexture.color = buttonColor;
+			nextBtn.color = buttonColor;
 		} 
 		
 		
@@ -383,7 +383,7 @@ public class UpgradePage : MonoBehaviour
 			// A locked gun dims this button to alpha 0.2, which blocks loading the next scene.
 			if(nextBtn.GetScreenRect().Contains(position))
 			{
-				if(nextBtn.guiTexture.color.a==1)
+				if(nextBtn.color.a==1)
 				{
 					Application.LoadLevel("MissionSelectPage");
 				}
@@ -391,7 +391,7 @@ public class UpgradePage : MonoBehaviour
 		
 	  // The title uses the same negated clickCount as the lock check, so it always matches the gun
 	  // whose lock state Update shows.
-	  gunTitle.guiTexture.texture = gunTitlesArray[clickCount*-1];
+	  gunTitle.texture = gunTitlesArray[clickCount*-1];
 	}
 		
 	/// <summary>
@@ -399,7 +399,7 @@ public class UpgradePage : MonoBehaviour
 	/// </summary>
 	void SetToScaleController(GUITexture guiObject)
 	{
-		guiObject.pixelInset = ScaleController.scaledRect(0,0,(guiObject).gameObject.guiTexture.pixelInset.width,(guiObject).gameObject.guiTexture.pixelInset.height);
+		guiObject.pixelInset = ScaleController.scaledRect(0,0,guiObject.pixelInset.width,guiObject.pixelInset.height);
 	}
 
 }

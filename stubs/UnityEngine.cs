@@ -16,7 +16,6 @@ namespace UnityEngine {
 		public GameObject gameObject { get; internal set; }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public Transform transform { get { return gameObject.transform; } }
-		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 	}

@@ -67,9 +67,9 @@ public class iTween : MonoBehaviour {
 		}
 		float k = duration <= 0 ? 1 : Math.Min(1, (Time.time - begin) / duration);
 		if (fade) {
-			Color c = guiTexture.color;
+			Color c = gameObject.guiTexture.color;
 			c.a = Mathf.Lerp(alphaFrom, alphaTo, k);
-			guiTexture.color = c;
+			gameObject.guiTexture.color = c;
 		} else {
 			transform.position = from + (to - from) * k;
 		}
