@@ -17,20 +17,12 @@ public class SmoothFollow : MonoBehaviour {
 	void LateUpdate () {
 		if (!target)
 			return;
-		float wantedRotationAngle = target.eulerAngles.y;
 		float wantedHeight = target.position.y + height;
 		
-		float currentRotationAngle = transform.eulerAngles.y;
 		float currentHeight = transform.position.y;
-		
-		// Damp the rotation around the y-axis
-		currentRotationAngle = Mathf.LerpAngle (currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
 		
 		// Damp the height
 		currentHeight = Mathf.Lerp (currentHeight, wantedHeight, heightDamping * Time.deltaTime);
-		
-		// Convert the angle into a rotation
-		Quaternion currentRotation = Quaternion.Euler (0, currentRotationAngle, 0);
 		
 		// Set the position of the camera on the x-z plane to:
 		// distance meters behind the target

@@ -188,19 +188,6 @@ namespace UnityEngine {
 		public override string ToString() { return string.Format("({0:F2}, {1:F2}, {2:F2})", x, y, z); }
 	}
 
-	public struct Quaternion {
-		public float x, y, z, w;
-
-		// Rotation about z, then x, then y, as Unity composes Euler angles in degrees.
-		public static Quaternion Euler(float x, float y, float z) {
-			double r = Math.PI / 360, cx = Math.Cos(x * r), sx = Math.Sin(x * r), cy = Math.Cos(y * r), sy = Math.Sin(y * r), cz = Math.Cos(z * r), sz = Math.Sin(z * r);
-			return new Quaternion {
-				x = (float)(cy * sx * cz + sy * cx * sz), y = (float)(sy * cx * cz - cy * sx * sz),
-				z = (float)(cy * cx * sz - sy * sx * cz), w = (float)(cy * cx * cz + sy * sx * sz)
-			};
-		}
-	}
-
 	public struct Color {
 		public float r, g, b, a;
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
@@ -215,10 +202,6 @@ namespace UnityEngine {
 
 	public static class Mathf {
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Math.Clamp(t, 0, 1); }
-		public static float LerpAngle(float a, float b, float t) {
-			float delta = ((b - a) % 360 + 360) % 360;
-			return Lerp(a, a + (delta > 180 ? delta - 360 : delta), t);
-		}
 	}
 
 	public static class Time {
